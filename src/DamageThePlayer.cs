@@ -17,9 +17,9 @@ public class DamageThePlayer : MonoBehaviour {
 			GameController.isGameOver = true;
 		}
 
-        if (col.gameObject.tag == "Hurldes")
+        if (col.gameObject.tag == "Hurdles")
         {
-            Debug.Log("Hurldes Found !");
+            Debug.Log("Hurdles Found !");
             GameController.isGameOver = true;
         }
 	}

@@ -34,6 +34,7 @@ public class GameController : MonoBehaviour
 		PlayerPrefs.DeleteAll ();
 		RotateCamera.isGameEnds = false;
 		RotateCamera.canPlayerMove = false;
+		InstantiateEnemy.isGameOver = InstantiateEnemyInPlayersLine.isGameOver = InstantiateHurdles.isGameOver = false;
 		mainCam.audio.volume = 0;
 		int startgame = PlayerPrefs.GetInt ("CurrentMissionNumber", 1);
 		if (startgame >= 4) {
@@ -125,6 +126,7 @@ public class GameController : MonoBehaviour
 			}
 		} else if ((isGameOver == true) && (isGameStopedAfterGameOver == false) && (isGameOverAudioPlayed == false)) {
 			player.SendMessage("Abc");
+			InstantiateEnemy.isGameOver = InstantiateEnemyInPlayersLine.isGameOver = InstantiateHurdles.isGameOver = true;
 			RotateCamera.canPlayerMove=false;
 			bloodSplater.SetActive(true);
 			isGameOverAudioPlayed = true;

@@ -27,6 +27,7 @@ public class GunHandler : MonoBehaviour {
 	{
 		isGameStarts = true;
 		hit = new RaycastHit();
+		SetCurrentGun(_currentSelectedGun);
 	}
 	
 	void Update () {

@@ -99,6 +99,7 @@ public class PlayerMovement : MonoBehaviour {
         if (isGorunded == true) {
             jump = .08f;
         }
+        GameController.isJumped1 = true;
         isGorunded = false;
         Invoke("ResetPosition", 2f);
     }
@@ -115,6 +116,7 @@ public class PlayerMovement : MonoBehaviour {
                 jump = .1f;
                 CancelInvoke("ResetPosition");
                 isGorunded = true;
+                GameController.isJumped1 = false;
             }
         }
 
@@ -127,6 +129,15 @@ public class PlayerMovement : MonoBehaviour {
         // The device pose at Start counts as level.
         zeroAc = Input.acceleration;
         curAc = Vector3.zero;
+    }
+
+    void SetPlayerSpeedFromGameController(int speed) {
+        playerInitialSpeed = speed;
+    }
+
+    // The run is over: the speed stops rising.
+    void Abc() {
+        CancelInvoke("IncreasePlayerSpeed");
     }
 
     void IncreasePlayerSpeed() {
