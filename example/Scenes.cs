@@ -237,8 +237,8 @@ public static class Scenes
         inLine.player = player;
 
         main.transform.position = new Vector3(0, 3.65f, -5);
-        main.gameObject.AddComponent<RotateCamera>();
         main.gameObject.AddComponent<CameraTransformAccordingToPlayer>().player = player.transform;
+        main.gameObject.AddComponent<RotateCamera>();
         for (int i = 0; i < 3; i++) Box(Obj("Tile" + (i + 1), null, 0, 1.5f, 2.5f + 25 * i, "PathTile"), 10, 0.5f, 25, false);
         Obj("LoadingScreen", ui).AddComponent<SelfDisableLoadingScreen>();
     }
