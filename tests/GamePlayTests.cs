@@ -126,7 +126,9 @@ public class GamePlayTests : GameTest
         Assert.Contains("Player Ko Maar Do", hit);
         Assert.Contains("Sound PlayerDie", hit);
         Assert.EndsWith("panel BloodSplatter", hit);
+        Assert.NotEqual(0.8f, Get("Main Camera").transform.localPosition.y);
         Assert.DoesNotContain("GameOver", Do("wait 2.8", "show"));
+        Assert.Equal(0.8f, Get("Main Camera").transform.localPosition.y);
         Assert.Contains("panel GameOver\npanel BloodSplatter\nlabel RunDistance: 106\nlabel RunZombiesKilled: 0\nlabel BestDistance: 106", Do("wait 0.3", "show"));
         Assert.Equal(50, Get("BloodSplatter").GetComponent<UITexture>().alpha);
         Assert.Equal("BestDistance=106", Do("prefs"));

@@ -20,7 +20,7 @@ public abstract class GameTest
     protected static void Launch(string scene, string prefs = "", int seed = 1)
     {
         foreach (var (field, value) in statics) field.SetValue(null, value);
-        string file = Path.GetTempFileName();
+        string file = Path.Combine(Path.GetTempPath(), "zombie-runner-test-prefs.txt");
         File.WriteAllText(file, prefs.Replace(' ', '\n'));
         Commands.Start(scene, file, seed);
     }

@@ -161,9 +161,10 @@ public class MissionGameTests : GameTest
     public void AnEnemyEndsTheRunAndTheSpawnersStop()
     {
         Launch("MainScene");
-        Do(Tap, "wait 3.3", Resume, "wait 3");
-        Assert.Contains(Host.Objects, g => g.name.StartsWith("Enemy") && g.name.EndsWith("(Clone)"));
-        Assert.Contains(Host.Objects, g => g.name.StartsWith("Hurdle"));
+        // each of the three spawners puts one enemy or hurdle ahead a second after the tap
+        Do(Tap, "wait 1.05");
+        Assert.Equal(3, Host.Objects.Count(g => g.name.EndsWith("(Clone)")));
+        Do("wait 2.25", Resume);
         string hit = RunUntilHit();
         Assert.Contains("Enemy Found !", hit);
         Assert.Contains("Sound ZombieEating", hit);

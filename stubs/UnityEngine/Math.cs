@@ -89,7 +89,7 @@ namespace UnityEngine
         internal static System.Random generator = new System.Random();
 
         public static int Range(int min, int max) => max <= min ? min : generator.Next(min, max);
-        public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
+        public static float Range(float min, float max) => min + generator.Next(0, 1 << 24) / (float)((1 << 24) - 1) * (max - min);
     }
 
     public struct Color
