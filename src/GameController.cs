@@ -82,8 +82,8 @@ public class GameController : MonoBehaviour
 			distanceInThisRun = playerCoveredDistance;
 			// Convert.ToInt32 rounds to the nearest integer, with ties going to the even one.
 			label_distnceThisRun.text=(System.Convert.ToInt32(distanceInThisRun)).ToString ();
-			// In mission 2, distance is zeroed every frame while the static isJumped1 stays true,
-			// so no distance target can be reached.
+			// In mission 2, distance is zeroed every frame while the player is in a jump (isJumped1
+			// is set by the jump and cleared on landing), so a jump starts the distance over.
 			if(currentMissionNumber==2 && isJumped1)
 			{
 				distanceInThisRun=0;
