@@ -33,7 +33,7 @@ public static class Commands
                 case "tilt": Host.Tilt(new Vector3(Number(w[1]), Number(w[2]), Number(w[3]))); break;
                 case "gui": Host.PressButton(rest); break;
                 case "wait": Host.Run(Number(w[1])); break;
-                case "add": new GameObject(w[1]).AddComponent(typeof(GameController).Assembly.GetType(w[1], true)); break;
+                case "add": Type type = typeof(GameController).Assembly.GetType(w[1], true); new GameObject(w[1]).AddComponent(type); break;
                 case "show": Show(); break;
                 case "where": Where(rest); break;
                 case "prefs": foreach (string pref in Host.Prefs) Host.Print(pref); break;
@@ -41,7 +41,7 @@ public static class Commands
                 default: Host.Print("Unknown command: " + w[0]); break;
             }
         }
-        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is NullReferenceException)
+        catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is NullReferenceException || e is TypeLoadException)
         {
             Host.Print("Cannot do '" + line + "': " + e.Message);
         }
