@@ -31,7 +31,6 @@ public class GameController : MonoBehaviour
 	private float playerCoveredDistance;
 	private void Start ()
 	{
-		PlayerPrefs.DeleteAll ();
 		RotateCamera.isGameEnds = false;
 		RotateCamera.canPlayerMove = false;
 		InstantiateEnemy.isGameOver = InstantiateEnemyInPlayersLine.isGameOver = InstantiateHurdles.isGameOver = false;

@@ -120,6 +120,13 @@ public class MissionGameTests : GameTest
 
         Launch("MainScene");
         Assert.Contains("Scene LoadingSceen", Do(Tap, "send GameController ButtonPressed_PauseButton", "send GameController ButtonPressed_Restart", "wait 0.1"));
+
+        // saved progress and settings stay: the saved mission and task, the chainsaw from mission 4, the music
+        Launch("MainScene", "CurrentMissionNumber=4 currentMissionTaskNo=2 MusicValue=0.5");
+        Assert.Contains("label PopUpMission: Mission 4 Tasks \nlabel PopUpTask: Kill 300 Zombies in a total", Do(Tap, "wait 1", "show"));
+        Assert.True(Get("ChainSaw").activeSelf);
+        Do("wait 2.3", Resume);
+        Assert.Equal(0.5f, Volume("Main Camera"));
     }
 
     [Fact]

@@ -67,7 +67,6 @@ namespace UnityEngine
             values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
         public static void SetInt(string key, int value) => Set(key, value.ToString(CultureInfo.InvariantCulture));
         public static void SetFloat(string key, float value) => Set(key, value.ToString("0.0###", CultureInfo.InvariantCulture));
-        public static void DeleteAll() { values.Clear(); Save(); }
 
         static void Set(string key, string value) { values[key] = value; Save(); }
         static void Save() { if (file != null) File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value)); }
