@@ -92,8 +92,8 @@ public static class Scenes
         zombies.zombies = new[] { Zombie(), Zombie() };
         GunAndAmmoPackGenerator packs = controller._gunAndAmmoPackGenerator = Obj("GunAndAmmoPackGenerator").AddComponent<GunAndAmmoPackGenerator>();
         packs._player = player;
-        packs.guns = new[] { Host.Prefab(Obj("GunPack")) };
-        packs.ammoPacks = new[] { Host.Prefab(Obj("AmmoPack")) };
+        packs.guns = new[] { Host.Prefab(Obj("GunPack")), Host.Prefab(Obj("RiflePack")) };
+        packs.ammoPacks = new[] { Host.Prefab(Obj("AmmoPack")), Host.Prefab(Obj("AmmoBox")) };
 
         GameObject sound = Obj("SoundManager");
         sound.AddComponent<AudioSource>();

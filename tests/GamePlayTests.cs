@@ -47,7 +47,7 @@ public class GamePlayTests : GameTest
         Assert.InRange(Position("FPSPlayerController").z, 9.5f, 10.5f);
         Assert.Equal(1, Count("Pistol(Clone)"));
         Assert.True(Position("RealZombie(Clone)").z > 20);
-        Assert.Equal(1, Count("GunPack(Clone)"));
+        Assert.Equal(1, Count("GunPack(Clone)") + Count("RiflePack(Clone)"));
     }
 
     [Fact]
@@ -65,16 +65,16 @@ public class GamePlayTests : GameTest
     [Fact]
     public void AShotKillsTheZombieInTheLineOfFireOnceAndBulletsAndZombiesGo()
     {
-        Launch("GamePlay", seed: 3);
+        Launch("GamePlay", seed: 5);
         Do(Play, TapToPlay, "wait 3.2");
-        Assert.Contains("RealZombie(Clone) at (0.00, 0.00, 60.00)", Do("where RealZombie(Clone)"));
+        Assert.Contains("RealZombie(Clone) at (0.00, 0.00, 51.00)", Do("where RealZombie(Clone)"));
         Do("tap", "wait 0.02");
         Assert.Contains("MuzzleFlash at", Do("where MuzzleFlash"));
         Assert.Contains("active playing Single_Shot", Do("where Pistol(Clone)"));
         Do("wait 0.05");
         Assert.Contains("inactive", Do("where MuzzleFlash"));
         string zombie = Do("where RealZombie(Clone)");
-        Assert.Contains("(0.00, 0.00, 60.00) rotation (0.000, 0.000, 0.000, 1.000) active DyingNumber=", zombie);
+        Assert.Contains("(0.00, 0.00, 51.00) rotation (0.000, 0.000, 0.000, 1.000) active DyingNumber=", zombie);
         Assert.Contains("InDyingPose=True", zombie);
         Do("tap", "wait 0.1");
         Assert.Contains("label ZombiesKilled: 1\nlabel Bullets: 28", Do("show"));
@@ -83,9 +83,9 @@ public class GamePlayTests : GameTest
         Assert.DoesNotContain("Player Ko Maar Do", Do("wait 3"));
         Assert.Equal(0, Count("Bullet(Clone)"));
         Do("wait 4.6");
-        Assert.Contains("(0.00, 0.00, 60.00)", Do("where RealZombie(Clone)"));
+        Assert.Contains("(0.00, 0.00, 51.00)", Do("where RealZombie(Clone)"));
         Do("wait 0.1");
-        Assert.DoesNotContain("(0.00, 0.00, 60.00)", Do("where RealZombie(Clone)"));
+        Assert.DoesNotContain("(0.00, 0.00, 51.00)", Do("where RealZombie(Clone)"));
     }
 
     [Fact]
@@ -93,11 +93,14 @@ public class GamePlayTests : GameTest
     {
         Launch("GamePlay");
         Do(Play, TapToPlay, "axis Horizontal 1", "wait 0.35", "axis Horizontal 0", "wait 7.55");
-        Assert.Equal(1, Count("AmmoPack(Clone)"));
+        Assert.Equal(1, Count("AmmoPack(Clone)") + Count("AmmoBox(Clone)"));
         Do("wait 0.2");
-        Assert.Equal(2, Count("AmmoPack(Clone)"));
+        Assert.Equal(2, Count("AmmoPack(Clone)") + Count("AmmoBox(Clone)"));
         Do("send GamePlayController BtnPressed_GamePlay_Pause", "wait 10");
-        Assert.Equal(2, Count("AmmoPack(Clone)"));
+        Assert.Equal(2, Count("AmmoPack(Clone)") + Count("AmmoBox(Clone)"));
+        // the last prefab of each kind comes up too
+        Do("send GamePlayController BtnPressed_PausedMenu_Resume", "wait 24");
+        Assert.True(Count("RiflePack(Clone)") > 0 && Count("AmmoBox(Clone)") > 0);
     }
 
     [Fact]
@@ -121,22 +124,22 @@ public class GamePlayTests : GameTest
     [Fact]
     public void ALivingZombieEndsTheRunAndTheBestDistanceIsKeptOnlyWhenBeaten()
     {
-        Launch("GamePlay", seed: 3);
-        string hit = Do(Play, TapToPlay, "wait 6", "show");
+        Launch("GamePlay", seed: 5);
+        string hit = Do(Play, TapToPlay, "wait 5.1", "show");
         Assert.Contains("Player Ko Maar Do", hit);
         Assert.Contains("Sound PlayerDie", hit);
         Assert.EndsWith("panel BloodSplatter", hit);
         Assert.NotEqual(0.8f, Get("Main Camera").transform.localPosition.y);
         Assert.DoesNotContain("GameOver", Do("wait 2.8", "show"));
         Assert.Equal(0.8f, Get("Main Camera").transform.localPosition.y);
-        Assert.Contains("panel GameOver\npanel BloodSplatter\nlabel RunDistance: 106\nlabel RunZombiesKilled: 0\nlabel BestDistance: 106", Do("wait 0.3", "show"));
+        Assert.Contains("panel GameOver\npanel BloodSplatter\nlabel RunDistance: 90\nlabel RunZombiesKilled: 0\nlabel BestDistance: 90", Do("wait 0.3", "show"));
         Assert.Equal(50, Get("BloodSplatter").GetComponent<UITexture>().alpha);
-        Assert.Equal("BestDistance=106", Do("prefs"));
+        Assert.Equal("BestDistance=90", Do("prefs"));
         Do("send GamePlayController BtnPressed_GameOverMenu_Retry", "wait 0.1");
         Assert.Equal("panel TapToPlay", Do("show"));
 
-        Launch("GamePlay", "BestDistance=500", 3);
-        Assert.Contains("label RunDistance: 106\nlabel RunZombiesKilled: 0\nlabel BestDistance: 500", Do(Play, TapToPlay, "wait 9", "show"));
+        Launch("GamePlay", "BestDistance=500", 5);
+        Assert.Contains("label RunDistance: 90\nlabel RunZombiesKilled: 0\nlabel BestDistance: 500", Do(Play, TapToPlay, "wait 9", "show"));
         Assert.Equal("BestDistance=500", Do("prefs"));
         Do("send GamePlayController BtnPressed_GameOverMenu_MainMenu", "wait 0.1");
         Assert.Equal("panel MainMenu", Do("show"));
