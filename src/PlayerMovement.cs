@@ -43,10 +43,10 @@ public class PlayerMovement : MonoBehaviour {
 
         this.transform.Translate(Vector3.forward * Time.deltaTime * playerInitialSpeed);
 
-        // While airborne, jump shrinks by 0.002 each frame, not each second. Once grounded, it is
-        // zeroed only when it is at or below 0.1.
+        // While airborne, jump shrinks by 0.002 each frame, not each second, down to 0. Once
+        // grounded, it is zeroed only when it is at or below 0.1.
         if (!isGorunded && jump != 0) {
-            jump -= .002f;
+            jump = Mathf.Max(jump - .002f, 0f);
         } else {
             if (jump <= .1f) {
                 jump = 0f;

@@ -145,6 +145,8 @@ public class MissionGameTests : GameTest
         Assert.Contains("label DistanceCovered: 0", Do("gui Jump", "wait 0.5", "show"));
         Assert.True(Position("Player").y > 3.5f);
         Assert.Contains("label DistanceCovered: 0", Do("wait 1.4", "show"));
+        // still up until the reset, not sinking
+        Assert.True(Position("Player").y > 3.5f);
         Assert.DoesNotContain("label DistanceCovered: 0", Do("wait 0.2", "show"));
         Assert.Equal(2.85f, Position("Player").y, 2);
     }
