@@ -27,9 +27,9 @@ public class RotateCamera : MonoBehaviour {
        
         if (isGameEnds)
         {
-            // Y is forced to 3.6 each frame, then moved 10% toward -0.7. That lands at 3.17 every
-            // frame.
-            this.transform.position = new Vector3(this.transform.position.x, 3.6f, this.transform.position.z);
+            // Y is set to 3.6 on the first frame, then moved 10% toward -0.7 each frame.
+            if (!executedOnce)
+                this.transform.position = new Vector3(this.transform.position.x, 3.6f, this.transform.position.z);
             executedOnce = true;
             playerDiesPos = Quaternion.Euler(0.03f, 0.29f, 350f);
             // Time.deltaTime times smooth gives an eased, per-frame fraction toward the death

@@ -178,7 +178,8 @@ public class MissionGameTests : GameTest
         Assert.Contains("Enemy Found !", hit);
         Assert.Contains("Sound ZombieEating", hit);
         Assert.Contains("panel BloodSplater", Do("wait 0.1", "show"));
-        Assert.Equal(3.17f, Position("Main Camera").y, 2);
+        // the follow camera puts it at the player's eyes (3.65) each frame, the death camera 10% of the way down
+        Assert.Equal(3.215f, Position("Main Camera").y, 0.001f);
         Assert.True(Get("Main Camera").transform.rotation.z < -0.01f);
         Assert.DoesNotContain("GameOverMenu", Do("wait 1.6", "show"));
         Assert.Contains("panel GameOverMenu", Do("wait 0.2", "show"));
