@@ -22,7 +22,7 @@ public class GamePlayController : MonoBehaviour
 	// Game status
 	public int zombieKilled = 0;
 	public float distanceCovered = 0f;
-	private bool isStartSessionAnalytics = false;
+	private static bool isStartSessionAnalytics = false;
 
 	// Main Menu Game Object references
 	public GameObject _menuMainMenu;
@@ -83,8 +83,7 @@ public class GamePlayController : MonoBehaviour
 			_menuExitMenu.SetActive (false);
 		}
 		HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
-		// The flag is an instance field, so it resets on every scene load and the session restarts
-		// on each retry.
+		// The flag is static, so the session starts once a launch, not again on each reload.
 		if (!isStartSessionAnalytics) 
 		{
 			isStartSessionAnalytics = true;

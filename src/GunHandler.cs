@@ -75,8 +75,8 @@ public class GunHandler : MonoBehaviour {
 		{
 			Destroy(guns_Child);
 		}
-		GameObject gun = Instantiate(guns[_currentSelectedGun], transform.position, Quaternion.Euler(transform.rotation.x, 180, 
-		                                                                                               transform.rotation.z)) as GameObject;
+		GameObject gun = Instantiate(guns[_currentSelectedGun], transform.position, Quaternion.Euler(transform.rotation.eulerAngles.x, 180, 
+		                                                                                               transform.rotation.eulerAngles.z)) as GameObject;
 		gun.gameObject.transform.parent = gameObject.transform;
 		_animation = gun.GetComponent<Animation>();
 		_muzzleFlashEnableDisable = gun.GetComponent<MuzzleFlashEnableDisable>();

@@ -45,6 +45,14 @@ namespace UnityEngine
         // Unity's order: around z, then x, then y.
         public static Quaternion Euler(float x, float y, float z) => Axis(y, 0, 1, 0) * Axis(x, 1, 0, 0) * Axis(z, 0, 0, 1);
 
+        // The angles Euler would take, in degrees from 0 to 360.
+        public Vector3 eulerAngles => new Vector3(
+            Degrees(MathF.Asin(Mathf.Clamp(2 * (w * x - y * z), -1, 1))),
+            Degrees(MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
+            Degrees(MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
+
+        static float Degrees(float radians) => (radians * 180 / MathF.PI + 360) % 360;
+
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
