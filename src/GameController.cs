@@ -19,11 +19,11 @@ public class GameController : MonoBehaviour
 	
 	private float distanceInThisRun;
 	public UILabel label_CurrentMission;
-	public static bool isJumped1=false;
+	public static bool isJumped=false;
 	public GameObject popUps;
 	private int currentMissionNumber;
 	private int currenttask;
-	private int mission1Task1;
+	private int currentTaskValue;
 	public GameObject bloodSplater;
 	public static bool isAttacked=false;
 	public UILabel currentMissionTasksRoDo;
@@ -35,8 +35,8 @@ public class GameController : MonoBehaviour
 		RotateCamera.canPlayerMove = false;
 		InstantiateEnemy.isGameOver = InstantiateEnemyInPlayersLine.isGameOver = InstantiateHurdles.isGameOver = false;
 		mainCam.audio.volume = 0;
-		int startgame = PlayerPrefs.GetInt ("CurrentMissionNumber", 1);
-		if (startgame >= 4) {
+		int savedMissionNumber = PlayerPrefs.GetInt ("CurrentMissionNumber", 1);
+		if (savedMissionNumber >= 4) {
 			chainSaw.SetActive (true);
 		}
 		PlayerMovement.playerInitialSpeed = 0;
@@ -57,7 +57,7 @@ public class GameController : MonoBehaviour
 		// Mission and task numbers are 1-based, so missionManager and tasks are indexed with minus
 		// 1.
 		currentMissionTasksRoDo.text = refManager.missionManager [currentMissionNumber - 1].tasks [currenttask - 1].statementForTask;
-		mission1Task1 = refManager.missionManager [currentMissionNumber - 1].tasks [currenttask - 1].valueOfTasks;
+		currentTaskValue = refManager.missionManager [currentMissionNumber - 1].tasks [currenttask - 1].valueOfTasks;
 		label_CurrentMission.text = "Mission " + currentMissionNumber + " Tasks ";
 	}
 
@@ -81,9 +81,9 @@ public class GameController : MonoBehaviour
 			distanceInThisRun = playerCoveredDistance;
 			// Convert.ToInt32 rounds to the nearest integer, with ties going to the even one.
 			label_distnceThisRun.text=(System.Convert.ToInt32(distanceInThisRun)).ToString ();
-			// In mission 2, distance is zeroed every frame while the player is in a jump (isJumped1
+			// In mission 2, distance is zeroed every frame while the player is in a jump (isJumped
 			// is set by the jump and cleared on landing), so a jump starts the distance over.
-			if(currentMissionNumber==2 && isJumped1)
+			if(currentMissionNumber==2 && isJumped)
 			{
 				distanceInThisRun=0;
 				playerCoveredDistance=0;
@@ -91,15 +91,15 @@ public class GameController : MonoBehaviour
 			// Tasks 1 to 3 advance within the mission, and finishing task 4 moves to the next
 			// mission at task 1. Each mission therefore needs four task entries.
 			if (currenttask < 4) {
-				// mission1Task1 holds the target distance of whichever task is current.
-				if (distanceInThisRun >= mission1Task1) {
+				// currentTaskValue holds the target distance of whichever task is current.
+				if (distanceInThisRun >= currentTaskValue) {
 					distanceInThisRun = 0;
 					playerCoveredDistance = 0;					
 					// The task number must be incremented before the new target is read, because
 					// it is used as the index.
 					currenttask += 1;
 					PlayerPrefs.SetInt ("currentMissionTaskNo", currenttask);
-					mission1Task1 = refManager.missionManager [currentMissionNumber - 1].tasks [currenttask - 1].valueOfTasks;
+					currentTaskValue = refManager.missionManager [currentMissionNumber - 1].tasks [currenttask - 1].valueOfTasks;
 					// DisplayTasks sets isGamePaused, which stops distance from accumulating while
 					// the pop-up shows.
 					DisplayTasks ();
@@ -107,7 +107,7 @@ public class GameController : MonoBehaviour
 					label_CurrentMission.text = "Mission " + currentMissionNumber + " Tasks ";
 				}
 			} else {
-				if (distanceInThisRun >= mission1Task1) {
+				if (distanceInThisRun >= currentTaskValue) {
 					distanceInThisRun = 0;
 					playerCoveredDistance = 0;
 					currenttask = 1;
@@ -118,13 +118,13 @@ public class GameController : MonoBehaviour
 					PlayerPrefs.SetInt ("currentMissionTaskNo", currenttask);
 					DisplayTasks ();
 					currentMissionTasksRoDo.text = refManager.missionManager [currentMissionNumber - 1].tasks [currenttask - 1].statementForTask;
-					mission1Task1 = refManager.missionManager [currentMissionNumber - 1].tasks [currenttask - 1].valueOfTasks;
+					currentTaskValue = refManager.missionManager [currentMissionNumber - 1].tasks [currenttask - 1].valueOfTasks;
 					label_CurrentMission.text = "Mission " + currentMissionNumber + " Tasks ";
 				}
 
 			}
 		} else if ((isGameOver == true) && (isGameStopedAfterGameOver == false) && (isGameOverAudioPlayed == false)) {
-			player.SendMessage("Abc");
+			player.SendMessage("StopSpeedIncrease");
 			InstantiateEnemy.isGameOver = InstantiateEnemyInPlayersLine.isGameOver = InstantiateHurdles.isGameOver = true;
 			RotateCamera.canPlayerMove=false;
 			bloodSplater.SetActive(true);

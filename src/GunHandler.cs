@@ -57,18 +57,18 @@ public class GunHandler : MonoBehaviour {
 					hit.collider.gameObject.SendMessage("GetBulletHit", SendMessageOptions.DontRequireReceiver);
 				}				
 				Debug.DrawLine(cam.transform.position, hit.point, Color.red);
-				GameObject ball1 = Instantiate(ball, cam.transform.position, transform.rotation) as GameObject;
-				ball1.AddComponent<Rigidbody>();
+				GameObject bullet = Instantiate(ball, cam.transform.position, transform.rotation) as GameObject;
+				bullet.AddComponent<Rigidbody>();
 				// Aimed from this object's position, not the camera, so the path is offset from
 				// the ray.
-				ball1.rigidbody.velocity = (hit.point - transform.position).normalized * speed;
+				bullet.rigidbody.velocity = (hit.point - transform.position).normalized * speed;
 			}
 		}
 	}
 	
-	public void SetCurrentGun(int temp)
+	public void SetCurrentGun(int gunIndex)
 	{
-		_currentSelectedGun = temp;
+		_currentSelectedGun = gunIndex;
 		// Removes every object tagged Guns so only the new one remains.
 		GameObject[] guns_Childs = GameObject.FindGameObjectsWithTag("Guns");
 		foreach(GameObject guns_Child in guns_Childs)

@@ -31,13 +31,13 @@ public class InstantiateEnemy : MonoBehaviour
 	{
 		// The integer Random.Range excludes its maximum, so this gives 1 to 3: left, middle or
 		// right lane.
-		int temp = Random.Range (1, 4);
+		int lane = Random.Range (1, 4);
 
-		if (temp == 1) {
+		if (lane == 1) {
 			xAxisPos = -3.5f;
-		} else if (temp == 2) {
+		} else if (lane == 2) {
 			xAxisPos = 0;
-		} else if (temp == 3) {
+		} else if (lane == 3) {
 			xAxisPos = 3.5f;
 		}
 		// The bounds are 10–14 and 25–39, so the offset is between 10 and 38.

@@ -49,12 +49,12 @@ public class InstantiateEnemyInPlayersLine : MonoBehaviour
 				isTimeTiIncreaseDifficulty = true;
 			}
 		}
-		int temp = Random.Range (1, 4);
-		if (temp == 1) {
+		int lane = Random.Range (1, 4);
+		if (lane == 1) {
 			xAxisPos = -3.5f;
-		} else if (temp == 2) {
+		} else if (lane == 2) {
 			xAxisPos = 0;
-		} else if (temp == 3) {
+		} else if (lane == 3) {
 			xAxisPos = 3.5f;
 		}
 		// The window is relative to the player's z; once the limit is reached it is 5 to 9 units

@@ -52,12 +52,12 @@ public class InstantiateHurdles : MonoBehaviour
 				isTimeTiIncreaseDifficulty = true;
 			}
 		}
-		int temp = Random.Range (1, 4);
-		if (temp == 1) {
+		int lane = Random.Range (1, 4);
+		if (lane == 1) {
 			xAxisPos = -3.5f;
-		} else if (temp == 2) {
+		} else if (lane == 2) {
 			xAxisPos = 0;
-		} else if (temp == 3) {
+		} else if (lane == 3) {
 			xAxisPos = 3.5f;
 		} else {
 			xAxisPos = 0;
@@ -65,14 +65,14 @@ public class InstantiateHurdles : MonoBehaviour
 		Vector3 hurdlesPosition;
 		// Values run 0 to 9. Four of them (3, 4, 6, 8) give a hurdle and the other six give a
 		// zombie.
-		int ss = Random.Range (0, 10);
-		if(ss==3 || ss==4 || ss==6 || ss==8 || ss==10)
+		int spawnKind = Random.Range (0, 10);
+		if(spawnKind==3 || spawnKind==4 || spawnKind==6 || spawnKind==8 || spawnKind==10)
 		{
 			hurdlesPosition = new Vector3 (xAxisPos, 2.9f, gameObject.transform.position.z + Random.Range (Random.Range (12, 20 - repeatRate), Random.Range (25, 35 - repeatRate)));
 			hurdleToGenerate = Random.Range (0, 5);
 			Instantiate (hurldes [hurdleToGenerate], hurdlesPosition, gameObject.transform.rotation);
 		}
-		else if(ss==0|| ss==1 || ss==2 || ss==5 || ss==7 || ss==9)
+		else if(spawnKind==0|| spawnKind==1 || spawnKind==2 || spawnKind==5 || spawnKind==7 || spawnKind==9)
 		{
 			// The bounds are 12–17 and 20–29, so the zombie lands 12 to 28 units ahead.
 			hurdlesPosition = new Vector3 (xAxisPos, 2.87f , gameObject.transform.position.z + Random.Range (Random.Range (12, 18 ), Random.Range (20, 30 )));

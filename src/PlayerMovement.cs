@@ -9,7 +9,7 @@ public class PlayerMovement : MonoBehaviour {
 
     float horizontalAxisValue;
     Vector3 curAc;
-    float GetAxisH;
+    float tiltAxisH;
     Vector3 zeroAc;
 
     float jump;
@@ -72,19 +72,19 @@ public class PlayerMovement : MonoBehaviour {
             curAc = Vector3.Lerp(curAc, Input.acceleration - zeroAc, Time.deltaTime / smooth);
             // With sensH 10, a tilt of 0.1 g already gives full ±1 steering, which is at most
             // 0.025 units per step.
-            GetAxisH = Mathf.Clamp(curAc.x * sensH, -1.0f, 1.0f);
-            if (GetAxisH > 0) {
+            tiltAxisH = Mathf.Clamp(curAc.x * sensH, -1.0f, 1.0f);
+            if (tiltAxisH > 0) {
                 // The limit is checked before moving, so x can end a little past ±8.5.
                 if (this.transform.localPosition.x < 8.5f) {
                     this.transform.localPosition = new Vector3(
-                        this.transform.localPosition.x + (GetAxisH / 40),
+                        this.transform.localPosition.x + (tiltAxisH / 40),
                         this.transform.localPosition.y + jump,
                         this.transform.localPosition.z);
                 }
-            } else if (GetAxisH < 0) {
+            } else if (tiltAxisH < 0) {
                 if (this.transform.localPosition.x > -8.5f) {
                     this.transform.localPosition = new Vector3(
-                        this.transform.localPosition.x + (GetAxisH / 40),
+                        this.transform.localPosition.x + (tiltAxisH / 40),
                         this.transform.localPosition.y + jump,
                         this.transform.localPosition.z);
                 }
@@ -99,7 +99,7 @@ public class PlayerMovement : MonoBehaviour {
         if (isGorunded == true) {
             jump = .08f;
         }
-        GameController.isJumped1 = true;
+        GameController.isJumped = true;
         isGorunded = false;
         Invoke("ResetPosition", 2f);
     }
@@ -116,7 +116,7 @@ public class PlayerMovement : MonoBehaviour {
                 jump = .1f;
                 CancelInvoke("ResetPosition");
                 isGorunded = true;
-                GameController.isJumped1 = false;
+                GameController.isJumped = false;
             }
         }
 
@@ -136,7 +136,7 @@ public class PlayerMovement : MonoBehaviour {
     }
 
     // The run is over: the speed stops rising.
-    void Abc() {
+    void StopSpeedIncrease() {
         CancelInvoke("IncreasePlayerSpeed");
     }
 

@@ -28,14 +28,14 @@ public class RealZombieAnimationController : MonoBehaviour {
         }
         
         // Holds the T-pose for 0.1 s before the first idle.
-        Invoke("MethodABC", .1f);
+        Invoke("ClearTPoseAndIdle", .1f);
     }
 
-    void MethodABC()
+    void ClearTPoseAndIdle()
     {
         // Clears the T-pose, then starts idle as type 1.
         refAnimator.SetBool("InTPose", false);
-        CancelInvoke("MethodABC");
+        CancelInvoke("ClearTPoseAndIdle");
         CallToPlayRealZombiesAnimator(1);
     }
 
@@ -43,9 +43,9 @@ public class RealZombieAnimationController : MonoBehaviour {
     /// Codes are 1 Idle, 2 WalkOrRun, 3 Attack and 4 Death. Any other value does nothing. Each call
     /// starts a new coroutine and does not stop earlier ones.
     /// </summary>
-    public void CallToPlayRealZombiesAnimator(int temp)
+    public void CallToPlayRealZombiesAnimator(int animationType)
     {
-        _animationType = temp;
+        _animationType = animationType;
         if(_animationType == 1)
         {
             StartCoroutine(PlayRealZombieAnimations("Idle"));

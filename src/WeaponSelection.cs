@@ -7,7 +7,7 @@ public class WeaponSelection : MonoBehaviour {
     /// Number of unlocked weapons. Weapon indices below it are unlocked, in Weapons enum order.
     /// </summary>
     int currentUnlockedWeapon;
-    int tempForComp;
+    int clickedWeapon;
     int SelectedWeaponNumber=-1;
     public AudioClip sound_BtnPressed;
     public Camera cam2D;
@@ -83,30 +83,30 @@ public class WeaponSelection : MonoBehaviour {
     {
         // Mace (0) needs a count of at least 1 to be selectable, and ChainSaw (1) needs at least
         // 2.
-        tempForComp = (int)Weapons.Mace ;
-        if (currentUnlockedWeapon > tempForComp)
+        clickedWeapon = (int)Weapons.Mace ;
+        if (currentUnlockedWeapon > clickedWeapon)
         {
-            Debug.Log("Weapon Selected : " + tempForComp);
-            EquipedWeaponStoreAndDisplay(tempForComp);
+            Debug.Log("Weapon Selected : " + clickedWeapon);
+            EquipedWeaponStoreAndDisplay(clickedWeapon);
         }
         else
         {
-            Debug.Log("Weapon Locked : " + tempForComp);
+            Debug.Log("Weapon Locked : " + clickedWeapon);
         }
     }
 
     void WeaponClicked_ChainSaw()
     {
-        tempForComp = (int)Weapons.ChainSaw;
-        if (currentUnlockedWeapon > tempForComp)
+        clickedWeapon = (int)Weapons.ChainSaw;
+        if (currentUnlockedWeapon > clickedWeapon)
         {
-            Debug.Log("Weapon Selected : " + tempForComp);
-            EquipedWeaponStoreAndDisplay(tempForComp);
+            Debug.Log("Weapon Selected : " + clickedWeapon);
+            EquipedWeaponStoreAndDisplay(clickedWeapon);
 
         }
         else
         {
-            Debug.Log("Weapon Locked : " + tempForComp);
+            Debug.Log("Weapon Locked : " + clickedWeapon);
         }
     }
 
