@@ -26,11 +26,11 @@ public class FindPlayerDemo : MonoBehaviour {
         if (other.collider.tag == "Player")
         {
             // The next path tile is built one second after the player enters the trigger.
-            Invoke("CallToOathGenerationDemo", 1);
+            Invoke("CallToPathGenerationDemo", 1);
         }
     }
 
-    void CallToOathGenerationDemo()
+    void CallToPathGenerationDemo()
     {
         refPathGeneratorDemo.SetTilePath();
     }

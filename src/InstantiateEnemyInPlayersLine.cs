@@ -9,7 +9,7 @@ public class InstantiateEnemyInPlayersLine : MonoBehaviour
 	private int enemyToGenerate;
 	private int counter;
 	private bool isLimit;
-	private bool isTimeTiIncreaseDifficulty;
+	private bool isTimeToIncreaseDifficulty;
 	public GameObject player;
 	private float xAxisPos;
 	private int min = 20;
@@ -46,7 +46,7 @@ public class InstantiateEnemyInPlayersLine : MonoBehaviour
 				// set only once.
 				CancelInvoke("EnemySpawnner");
 				InvokeRepeating("EnemySpawnner",1,1.3f);
-				isTimeTiIncreaseDifficulty = true;
+				isTimeToIncreaseDifficulty = true;
 			}
 		}
 		int lane = Random.Range (1, 4);
@@ -62,7 +62,7 @@ public class InstantiateEnemyInPlayersLine : MonoBehaviour
 		Vector3 enemyPosition = new Vector3 (xAxisPos, 2.85f, (player.transform.localPosition.z + Random.Range (min, max)));
 		enemyToGenerate = Random.Range (0, 5);
 		Instantiate (enemy [enemyToGenerate], enemyPosition, gameObject.transform.rotation);
-		if (isTimeTiIncreaseDifficulty == true) {
+		if (isTimeToIncreaseDifficulty == true) {
 			// After the limit, a second enemy spawns directly in the player's lane, 9 to 17 units
 			// ahead.
 			Vector3 enemyPosition1 = new Vector3 (player.transform.localPosition.x, gameObject.transform.position.y, (player.transform.localPosition.z + Random.Range (min + 4, max + 8)));

@@ -7,7 +7,7 @@ using UnityEngine;
 public class InstantiateHurdles : MonoBehaviour
 {
 	private bool isLimit;
-	private bool isTimeTiIncreaseDifficulty;
+	private bool isTimeToIncreaseDifficulty;
 	private int counter;
 	public GameObject[] hurldes, zombies;
 	private int hurldeToGenerate;
@@ -49,7 +49,7 @@ public class InstantiateHurdles : MonoBehaviour
 				isLimit = true;
 				CancelInvoke("HurdlesSpawnner");
 				InvokeRepeating("HurdlesSpawnner",1,0.6f);
-				isTimeTiIncreaseDifficulty = true;
+				isTimeToIncreaseDifficulty = true;
 			}
 		}
 		int lane = Random.Range (1, 4);

@@ -20,11 +20,11 @@ public class MissionMenuController : MonoBehaviour
 			// PlayOneShot is scaled by the source volume, so it is set from SoundValue first.
 			Camera.main.audio.volume = PlayerPrefs.GetFloat ("SoundValue");
 			Camera.main.audio.PlayOneShot (sound_BtnPressed);
-			Invoke ("LoadMianGamePlayScene", sound_BtnPressed.length);
+			Invoke ("LoadMainGamePlayScene", sound_BtnPressed.length);
 		} else
-			LoadMianGamePlayScene ();
+			LoadMainGamePlayScene ();
 	}
-	private void LoadMianGamePlayScene ()
+	private void LoadMainGamePlayScene ()
 	{
 		Application.LoadLevel ("LoadingSceen");
 	}

@@ -14,7 +14,7 @@ public class PlayerMovement : MonoBehaviour {
 
     float jump;
     float defaultYPosition;
-    bool isGorunded;
+    bool isGrounded;
 
     //Player's Max speed
     float playerMaxSpeed = 7f;
@@ -27,7 +27,7 @@ public class PlayerMovement : MonoBehaviour {
 
     void Start() {
         defaultYPosition = this.transform.localPosition.y;
-        isGorunded = true;
+        isGrounded = true;
 
         // Starts after 2 s and runs every 1 s, adding 0.4 while the speed is below 7. From 3 that
         // takes about ten steps. The check comes before the add, so the final value can pass 7 by
@@ -45,12 +45,12 @@ public class PlayerMovement : MonoBehaviour {
 
         // While airborne, jump shrinks by 0.002 each frame, not each second, down to 0. Once
         // grounded, it is zeroed only when it is at or below 0.1.
-        if (!isGorunded && jump != 0) {
+        if (!isGrounded && jump != 0) {
             jump = Mathf.Max(jump - .002f, 0f);
         } else {
             if (jump <= .1f) {
                 jump = 0f;
-                isGorunded = true;
+                isGrounded = true;
             }
         }
 
@@ -96,11 +96,11 @@ public class PlayerMovement : MonoBehaviour {
     /// Each press schedules another ResetPosition, even when already airborne.
     /// </summary>
     void JumpButtonPressed() {
-        if (isGorunded == true) {
+        if (isGrounded == true) {
             jump = .08f;
         }
         GameController.isJumped = true;
-        isGorunded = false;
+        isGrounded = false;
         Invoke("ResetPosition", 2f);
     }
 
@@ -115,7 +115,7 @@ public class PlayerMovement : MonoBehaviour {
 
                 jump = .1f;
                 CancelInvoke("ResetPosition");
-                isGorunded = true;
+                isGrounded = true;
                 GameController.isJumped = false;
             }
         }

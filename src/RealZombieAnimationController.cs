@@ -24,7 +24,7 @@ public class RealZombieAnimationController : MonoBehaviour {
         {
             refAnimator.SetBool("InTPose", true);
             AnimatorStateInfo currentAnimation = refAnimator.GetCurrentAnimatorStateInfo(0);
-            float animatinTimeValue = currentAnimation.normalizedTime % 1f;
+            float animationTimeValue = currentAnimation.normalizedTime % 1f;
         }
         
         // Holds the T-pose for 0.1 s before the first idle.
