@@ -46,7 +46,7 @@ public class GameController : MonoBehaviour
 		pauseMenu.SetActive (false);
 		tapToPlay.SetActive (true);
 		Time.timeScale = 0;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		StartCoroutine (printTasks ());
 	}
 	private IEnumerator printTasks ()

@@ -23,13 +23,13 @@ public class GunAndAmmoPackGenerator : MonoBehaviour {
 	{
 		if(isGameStarts && !isGamePaused && !isGameOver)
 		{
-			GameObject gun = Instantiate(guns[Random.Range(0, guns.Length)],
+			Instantiate(guns[Random.Range(0, guns.Length)],
 			                             new Vector3(_player.transform.position.x - Random.Range(-10, 10), -1.445373f,
-			            _player.transform.position.z +Random.Range(30, 40)), transform.rotation) as GameObject;
+			            _player.transform.position.z +Random.Range(30, 40)), transform.rotation);
 			
-			GameObject ammoPack = Instantiate(ammoPacks[Random.Range(0, ammoPacks.Length)],
+			Instantiate(ammoPacks[Random.Range(0, ammoPacks.Length)],
 			                                  new Vector3(_player.transform.position.x - Random.Range(-10, 10), -2.875542f,
-			            _player.transform.position.z +Random.Range(30, 60)), transform.rotation) as GameObject;
+			            _player.transform.position.z +Random.Range(30, 60)), transform.rotation);
 			// Re-schedules itself, so the loop keeps going only while the flags allow; a paused
 			// game ends the chain.
 			Invoke("GenerateGunsAndAmmoPacks", 8);

@@ -77,7 +77,7 @@ public class GunHandler : MonoBehaviour {
 		}
 		GameObject gun = Instantiate(guns[_currentSelectedGun], transform.position, Quaternion.Euler(transform.rotation.eulerAngles.x, 180, 
 		                                                                                               transform.rotation.eulerAngles.z)) as GameObject;
-		gun.gameObject.transform.parent = gameObject.transform;
+		gun.transform.parent = gameObject.transform;
 		_animation = gun.GetComponent<Animation>();
 		_muzzleFlashEnableDisable = gun.GetComponent<MuzzleFlashEnableDisable>();
 	}

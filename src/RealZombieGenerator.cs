@@ -21,7 +21,7 @@ public class RealZombieGenerator : MonoBehaviour {
 		{
 			float[] lanes = { -3.5f, 0, 3.5f };
 			Instantiate(zombies[Random.Range(0, zombies.Length)],
-			            new Vector3(lanes[Random.Range(0, 3)], 0, _player.transform.position.z + Random.Range(20, 40)), transform.rotation);
+			            new Vector3(lanes[Random.Range(0, lanes.Length)], 0, _player.transform.position.z + Random.Range(20, 40)), transform.rotation);
 			// Paused time (timeScale 0) holds the next spawn back.
 			Invoke("GenerateZombie", spawnInterval);
 		}
